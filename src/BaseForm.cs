@@ -423,7 +423,7 @@ namespace SOLRINIX.Bases.Controls
         {
             // The image is read from an Image folder beside the executable; if the file is
             // missing, the control keeps its background.
-            string imagePath = Application.StartupPath + @"\Image\background.png";
+            string imagePath = System.IO.Path.Combine(Application.StartupPath, "Image", "background.png");
             if (System.IO.File.Exists(imagePath))
             {
                 //使用fromFile方法(静态方法用类直接调用)建立一个图片对象然后.Clone()生成这个对象的一个副本使生成的窗体背景图片不被锁定

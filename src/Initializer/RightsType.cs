@@ -1,0 +1,10 @@
+namespace SOLRINIX.Initializer
+{
+    /// <summary>
+    /// 操作权限类型
+    /// </summary>
+    public enum RightsType
+    {
+        Operator
+    }
+}
