@@ -250,6 +250,7 @@ namespace SOLRINIX.Bases.Controls.Tests
                 form.LoadBackground(form.pnlDrawing, ImageLayout.Center);
                 Assert.Same(before, form.pnlDrawing.BackgroundImage);
 
+                bool made = !Directory.Exists(folder);
                 Directory.CreateDirectory(folder);
                 using (Bitmap picture = new Bitmap(5, 4))
                 {
@@ -264,6 +265,10 @@ namespace SOLRINIX.Bases.Controls.Tests
                 finally
                 {
                     File.Delete(file);
+                    if (made)
+                    {
+                        Directory.Delete(folder);
+                    }
                 }
             }
         }
