@@ -78,7 +78,7 @@ namespace SOLRINIX.Bases.Controls
                 base.Text = value;
 
                 // The suffix is whatever OperState held when Text is set. Setting OperState alone
-                // does not redraw the caption, so set it before Text or before Load.
+                // does not redraw the caption, so set it before Text, Load or Refresh.
                 titleName.Text = value + mOperStateString;
                 // The tooltip shows the text without the mode suffix.
                 ttpAttention.SetToolTip(titleName, Text);
@@ -250,10 +250,8 @@ namespace SOLRINIX.Bases.Controls
 
         public virtual void ChangeFont(Control ctl)
         {
-            // Overwrites the caption with the plain text and drops the mode suffix. ControlLoad
-            // re-appends the suffix afterwards, but after Refresh the caption shows the text
-            // alone.
-            this.titleName.Text = ctl.Text;
+            // Rewrites the caption from the text and the mode suffix, so it survives Refresh.
+            this.titleName.Text = ctl.Text + this.mOperStateString;
             ctl.Font = IniSettings.AppsFont;
             this.ChangeControlFont(ctl);
         }
@@ -277,9 +275,8 @@ namespace SOLRINIX.Bases.Controls
                         nextCtl.Font = ctl.Font;
                         this.ChangeControlFont(nextCtl);
 
-                        // Subscribes again on every call, and ChangeFont runs from both InitForm
-                        // and Refresh. The handlers only assign colours, so repeats reapply the
-                        // same values.
+                        // ChangeFont runs from both InitForm and Refresh; SetBtnStyle drops the
+                        // handlers it added before, so each button keeps one of each.
                         SetBtnStyle(nextCtl);
                     }
 
@@ -427,7 +424,10 @@ namespace SOLRINIX.Bases.Controls
             if (System.IO.File.Exists(imagePath))
             {
                 //使用fromFile方法(静态方法用类直接调用)建立一个图片对象然后.Clone()生成这个对象的一个副本使生成的窗体背景图片不被锁定
-                ctl.BackgroundImage = (Image)Image.FromFile(imagePath).Clone();
+                using (Image original = Image.FromFile(imagePath))
+                {
+                    ctl.BackgroundImage = (Image)original.Clone();
+                }
                 ctl.BackgroundImageLayout = imageLayout;
             }
         }
@@ -444,7 +444,10 @@ namespace SOLRINIX.Bases.Controls
             {
                 // Falls back to an icon made from a blank 128x128 bitmap, so the form still has an
                 // icon.
-                this.Icon = Icon.FromHandle(new Bitmap(128, 128).GetHicon());
+                using (Bitmap blank = new Bitmap(128, 128))
+                {
+                    this.Icon = Icon.FromHandle(blank.GetHicon());
+                }
             }
 
             try
@@ -477,8 +480,8 @@ namespace SOLRINIX.Bases.Controls
         public virtual void ControlLoad(object sender, EventArgs e)
         {
             this.InitForm();
-            // Must follow InitForm, because ChangeFont inside it reset the caption to Text without
-            // the suffix.
+            // Follows InitForm, so the caption has the suffix even where a derived ChangeFont
+            // sets it otherwise.
             this.titleName.Text = this.Text + this.mOperStateString;
         }
 
@@ -695,6 +698,13 @@ namespace SOLRINIX.Bases.Controls
             Button btn = (Button)ctl;
             btn.ForeColor = IniSettings.ButtonForeColor;
             btn.BackColor = IniSettings.ButtonBackColor;
+
+            // Removing first keeps one handler of each kind when the style is set again.
+            btn.MouseEnter -= new EventHandler(btn_MouseEnter);
+            btn.MouseLeave -= new EventHandler(btn_MouseLeave);
+            btn.MouseDown -= new MouseEventHandler(btn_MouseDown);
+            btn.MouseUp -= new MouseEventHandler(btn_MouseUp);
+            btn.EnabledChanged -= new EventHandler(btn_EnabledChanged);
 
             btn.MouseEnter += new EventHandler(btn_MouseEnter);
             btn.MouseLeave += new EventHandler(btn_MouseLeave);
