@@ -281,11 +281,11 @@ namespace SOLRINIX.Bases.Controls
                     }
 
                     // Uses exact type comparison, so classes derived from these strips are not
-                    // whitened. Each check builds a throwaway instance.
-                    if (nextCtl.GetType() == new MenuStrip().GetType()
-                    || nextCtl.GetType() == new ToolStripMenuItem().GetType()
-                    || nextCtl.GetType() == new StatusStrip().GetType()
-                    || nextCtl.GetType() == new ToolStripStatusLabel().GetType()
+                    // whitened.
+                    if (nextCtl.GetType() == typeof(MenuStrip)
+                    || nextCtl.GetType() == typeof(ToolStripMenuItem)
+                    || nextCtl.GetType() == typeof(StatusStrip)
+                    || nextCtl.GetType() == typeof(ToolStripStatusLabel)
                     )
                     {
                         nextCtl.BackColor = Color.White;
@@ -690,7 +690,7 @@ namespace SOLRINIX.Bases.Controls
         {
             // Compares by simple type name, so a class derived from Button under another name is
             // left unstyled.
-            if (ctl.GetType().Name != new System.Windows.Forms.Button().GetType().Name)
+            if (ctl.GetType().Name != typeof(Button).Name)
             {
                 return;
             }
