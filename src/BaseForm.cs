@@ -56,7 +56,7 @@ namespace SOLRINIX.Bases.Controls
         private bool beginMove = false;//初始指针位置是否在控制按钮上
         private int currentXPosition = 0;//鼠标的X坐标
         private int currentYPosition = 0;//鼠标的Y坐标
-        private Point currentPosition = new Point();//控件的坐标
+        private Point restorePosition = new Point();//控件的坐标
 
         [Browsable(true)]
         public override string Text
@@ -298,12 +298,12 @@ namespace SOLRINIX.Bases.Controls
         {
             base.Refresh();
 
-            foreach (Control Ctl in this.Controls)
+            foreach (Control ctl in this.Controls)
             {
                 // Top-level children get the form font first; ChangeFont then reapplies the
                 // application font through the whole tree.
-                Ctl.Font = this.Font;
-                Ctl.Refresh();
+                ctl.Font = this.Font;
+                ctl.Refresh();
             }
 
             this.ChangeFont(this);
@@ -563,9 +563,9 @@ namespace SOLRINIX.Bases.Controls
             // to right. Example: two 1920-wide screens give 3840, so a release at X 3835 or more
             // puts the right edge at 3840. The bottom edge uses only this form's screen height.
             int sumWidth = 0;
-            foreach (Screen temScreen in Screen.AllScreens)
+            foreach (Screen screen in Screen.AllScreens)
             {
-                sumWidth += temScreen.WorkingArea.Width;
+                sumWidth += screen.WorkingArea.Width;
             }
 
             // 鼠标按键弹起状态
@@ -629,10 +629,10 @@ namespace SOLRINIX.Bases.Controls
             // 如果窗口为全屏，通过控件的Location属性将控件返回到未处于全屏的坐标 
             if (this.WindowState == FormWindowState.Maximized)
             {
-                // currentPosition is set only by the double-click branch below. After maximizing
+                // restorePosition is set only by the double-click branch below. After maximizing
                 // by the max button or a top snap, it still holds the last double-click value, or
                 // (0,0) if there was none.
-                this.Location = currentPosition;
+                this.Location = restorePosition;
                 this.WindowState = FormWindowState.Normal;
                 titleMax.Image = SOLRINIX.Bases.Controls.Properties.Resources.max;
             }
@@ -642,7 +642,7 @@ namespace SOLRINIX.Bases.Controls
                 // Reads the working area again before maximizing, as it may differ from when the
                 // constructor ran.
                 this.MaximumSize = new System.Drawing.Size(Screen.PrimaryScreen.WorkingArea.Width, Screen.PrimaryScreen.WorkingArea.Height);
-                currentPosition = this.Location;
+                restorePosition = this.Location;
                 this.WindowState = FormWindowState.Maximized;
                 titleMax.Image = SOLRINIX.Bases.Controls.Properties.Resources.resd;
             }
